@@ -192,7 +192,7 @@ public class GameManager : PLTGameManager
 
 					Profile.instance.opponentTeam = Profile.instance.randUnlockTeam ();
 					string win = (t1Score > t2Score) ? team1.team_name : team2.team_name;
-					if (game_mode == PLTConst.MODE_1P && t1Score > t2Score) {
+					if (game_mode == PLTConst.MODE_1P && t1Score < t2Score) {
 						//win with bot
 
 						Profile.instance.winBot ();

@@ -23,6 +23,11 @@ public class PLTGameManager : MonoBehaviour
 
 	}
 
+	void Update ()
+	{
+		PLTUpdate ();
+	}
+
 	protected void SceneLoadNotify (Scene scene, LoadSceneMode mode)
 	{
 		isSceenLoaded = true;

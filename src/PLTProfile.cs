@@ -33,4 +33,21 @@ public partial class PLTProfile
 	{
 		data.setBool (MUSIC, on);
 	}
+
+	private const string RATE = "RATE";
+
+	public bool isRate ()
+	{
+		return data.getInt (RATE) == 1;
+	}
+
+	public void setRate ()
+	{
+		data.setInt (RATE, 1);
+	}
+
+	public void rateYes ()
+	{
+		setRate ();
+	}
 }

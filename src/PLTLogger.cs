@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PLTLogger
+{
+
+	public static void Conso (string msg)
+	{
+		Debug.Log (msg);
+	}
+
+}

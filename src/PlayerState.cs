@@ -1,0 +1,6 @@
+public enum PlayerState
+{
+	PS_STOP,
+	PS_STAND,
+	PS_JUMP
+}
