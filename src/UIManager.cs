@@ -144,6 +144,7 @@ public class UIManager : PLTUIManager {
 		overPanel.SetActive (false);
 
 		optionPanel.SetActive (false);
+		bntCtrPanel.SetActive (false);
 		scorePanel.SetActive (false);
 		optionBtn.SetActive (false);
 		goalTxt.SetActive (false);

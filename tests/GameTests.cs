@@ -164,6 +164,7 @@ public class GameTests
 		run ("click Canvas/OptionBtn", "click Canvas/OptionPanel/MenuBtn", "wait 0.1");
 		Assert.Equal (PLTGameState.GS_MAIN_MENU, state);
 		Assert.Contains ("Canvas/MenuPanel/Btn1P [button]", Host.screen ());
+		Assert.DoesNotContain ("CtrBtnt", Host.screen ());
 		Assert.False (PLTAudio.instance.musicSource.isPlaying);
 	}
 
