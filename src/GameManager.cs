@@ -197,7 +197,6 @@ public class GameManager : PLTGameManager
 
 						Profile.instance.winBot ();
 						Profile.instance.ernCoin (10);
-						int n = Profile.instance.getWinBotNum ();
 					}
 					UIManager.instance.showOverPanel (win);
 
