@@ -122,8 +122,8 @@ public class GameManager : PLTGameManager
 
 			t1Score = 0;
 			t2Score = 0;
-			leftCharacter = Random.Range (0, 7);
-			rightCharacter = Random.Range (0, 7);
+			leftCharacter = Random.Range (0, CustomPlayer.MAX_PLAYER);
+			rightCharacter = Random.Range (0, CustomPlayer.MAX_PLAYER);
 			countDown = new PLTCDown (3.5f);
 			gs_state = PLTGameState.GS_INIT_GAME;
 			PLTAudio.instance.randomMusic ();
