@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public partial class PLTProfile
+public class PLTProfile
 {
 
 	public PLTProfile ()
